@@ -207,9 +207,7 @@ namespace 亿愿商务邮件批发
 
 		private void button4_Click(object sender, EventArgs e)
 		{
-			// Although this deletes every record for the user, or all records for the superuser,
-			// it runs only while some item is selected.
-			if (listView1.SelectedItems.Count > 0)
+			if (listView1.Items.Count > 0)
 			{
 				textBox1.Text = "";
 				textBox2.Text = "";

@@ -52,8 +52,6 @@ namespace System.Data.OleDb
 
 		public readonly OleDbParameterCollection Parameters;
 
-		private OleDbConnection connection;
-
 		public OleDbCommand()
 		{
 			Parameters = new OleDbParameterCollection(Sqlite.Parameters);
@@ -61,8 +59,7 @@ namespace System.Data.OleDb
 
 		public OleDbConnection Connection
 		{
-			get { return connection; }
-			set { connection = value; Sqlite.Connection = value.Sqlite; }
+			set { Sqlite.Connection = value.Sqlite; }
 		}
 
 		/// <summary>
@@ -70,7 +67,6 @@ namespace System.Data.OleDb
 		/// </summary>
 		public string CommandText
 		{
-			get { return Sqlite.CommandText; }
 			set { Sqlite.CommandText = Regex.Replace(value, @"^delete \* ", "delete ", RegexOptions.IgnoreCase); }
 		}
 

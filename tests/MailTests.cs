@@ -95,10 +95,15 @@ namespace 亿愿商务邮件批发.Tests
 			Save("a@mail.example", "A1", "");
 			Save("b@mail.example", "B1", "");
 			Save("a@mail.example", "A2", "");
+			string[] subjects = null;
 			string date = null;
-			Library("a@mail.example", library => date = Find<ListView>(library, "listView1").Items[0].SubItems[1].Text);
+			Library("a@mail.example", library =>
+			{
+				subjects = Subjects(library);
+				date = Find<ListView>(library, "listView1").Items[0].SubItems[1].Text;
+			});
+			Assert.AreEqual(new[] { "A1", "A2" }, subjects);
 			Assert.AreEqual(DateTime.Today, DateTime.Parse(date).Date);
-			Assert.AreEqual(new[] { "A1", "A2" }, SubjectsOf("a@mail.example"));
 			Assert.AreEqual(new[] { "B1" }, SubjectsOf("b@mail.example"));
 			Assert.AreEqual(new[] { "A1", "B1", "A2" }, SubjectsOf(Superuser));
 		}

@@ -62,36 +62,42 @@ namespace 亿愿商务邮件批发
 			OleDbConnection oleDbConnection = global.连接MDB数据库("");
 			if (oleDbConnection != null)
 			{
-				DataSet dataSet = new DataSet();
-				string text = null;
-				text = ((!(global.用户名 == "superuser@mail.example")) ? "SELECT * FROM [邮件表] where 用户名=? " : "SELECT * FROM [邮件表] ");
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
-				// Only the non-superuser query has the ? placeholder, so the parameter is bound
-				// only then. A null user name is bound as an empty string.
-				if (!(global.用户名 == "superuser@mail.example"))
+				try
 				{
-					oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
-				}
-				oleDbDataAdapter.Fill(dataSet, "Table");
-				int count = dataSet.Tables["Table"].Rows.Count;
-				for (int i = 0; i < count; i++)
-				{
-					string[] items = new string[2]
+					DataSet dataSet = new DataSet();
+					string text = null;
+					text = ((!(global.用户名 == "superuser@mail.example")) ? "SELECT * FROM [邮件表] where 用户名=? " : "SELECT * FROM [邮件表] ");
+					OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
+					// Only the non-superuser query has the ? placeholder, so the parameter is bound
+					// only then. A null user name is bound as an empty string.
+					if (!(global.用户名 == "superuser@mail.example"))
 					{
-						dataSet.Tables["Table"].Rows[i][1].ToString(),
-						dataSet.Tables["Table"].Rows[i][9].ToString()
-					};
-                    listView1.Items.AddRange(new ListViewItem[1]
+						oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+					}
+					oleDbDataAdapter.Fill(dataSet, "Table");
+					int count = dataSet.Tables["Table"].Rows.Count;
+					for (int i = 0; i < count; i++)
 					{
-						new ListViewItem(items)
+						string[] items = new string[2]
 						{
-							Tag = dataSet.Tables["Table"].Rows[i][0].ToString()
-						}
-					});
+							dataSet.Tables["Table"].Rows[i][1].ToString(),
+							dataSet.Tables["Table"].Rows[i][9].ToString()
+						};
+	                    listView1.Items.AddRange(new ListViewItem[1]
+						{
+							new ListViewItem(items)
+							{
+								Tag = dataSet.Tables["Table"].Rows[i][0].ToString()
+							}
+						});
+					}
+					oleDbDataAdapter.Dispose();
+					dataSet.Dispose();
 				}
-				oleDbDataAdapter.Dispose();
-				dataSet.Dispose();
-				global.关闭MDB数据库连接(oleDbConnection);
+				finally
+				{
+					global.关闭MDB数据库连接(oleDbConnection);
+				}
 				// HeaderSize fits each column to whichever is wider, its header or its contents.
 				listView1.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
 			}
@@ -111,20 +117,26 @@ namespace 亿愿商务邮件批发
 				OleDbConnection oleDbConnection = global.连接MDB数据库("");
 				if (oleDbConnection != null)
 				{
-					OleDbCommand oleDbCommand = new OleDbCommand();
-					oleDbCommand.Connection = oleDbConnection;
-					if (global.用户名 == "superuser@mail.example")
+					try
 					{
-						oleDbCommand.CommandText = "delete * FROM [邮件表] where id=" + listView1.SelectedItems[0].Tag.ToString();
+						OleDbCommand oleDbCommand = new OleDbCommand();
+						oleDbCommand.Connection = oleDbConnection;
+						if (global.用户名 == "superuser@mail.example")
+						{
+							oleDbCommand.CommandText = "delete * FROM [邮件表] where id=" + listView1.SelectedItems[0].Tag.ToString();
+						}
+						else
+						{
+							oleDbCommand.CommandText = "delete * FROM [邮件表] where id=" + listView1.SelectedItems[0].Tag.ToString() + " and 用户名=?";
+							oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+						}
+						oleDbCommand.ExecuteNonQuery();
+						oleDbCommand.Dispose();
 					}
-					else
+					finally
 					{
-						oleDbCommand.CommandText = "delete * FROM [邮件表] where id=" + listView1.SelectedItems[0].Tag.ToString() + " and 用户名=?";
-						oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+						global.关闭MDB数据库连接(oleDbConnection);
 					}
-					oleDbCommand.ExecuteNonQuery();
-					oleDbCommand.Dispose();
-					global.关闭MDB数据库连接(oleDbConnection);
 					读取邮件记录();
 				}
 			}
@@ -153,33 +165,39 @@ namespace 亿愿商务邮件批发
 			OleDbConnection oleDbConnection = global.连接MDB数据库("");
 			if (oleDbConnection != null)
 			{
-				DataSet dataSet = new DataSet();
-				string text = null;
-				text = ((!(global.用户名 == "superuser@mail.example")) ? ("SELECT * FROM [邮件表] where id=" + id + " and 用户名=?") : ("SELECT * FROM [邮件表] where id=" + id));
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
-				if (!(global.用户名 == "superuser@mail.example"))
+				try
 				{
-					oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+					DataSet dataSet = new DataSet();
+					string text = null;
+					text = ((!(global.用户名 == "superuser@mail.example")) ? ("SELECT * FROM [邮件表] where id=" + id + " and 用户名=?") : ("SELECT * FROM [邮件表] where id=" + id));
+					OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
+					if (!(global.用户名 == "superuser@mail.example"))
+					{
+						oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+					}
+					oleDbDataAdapter.Fill(dataSet, "Table");
+					int count = dataSet.Tables["Table"].Rows.Count;
+					for (int i = 0; i < count; i++)
+					{
+						// Assigning SelectedText inserts text at the caret. Because the box was just
+						// cleared, each assignment appends a line in the order shown.
+						textBox1.SelectedText = "主题：" + dataSet.Tables["Table"].Rows[i][1].ToString() + "\r\n";
+						textBox1.SelectedText = "发送：" + dataSet.Tables["Table"].Rows[i][2].ToString() + "\r\n";
+						textBox1.SelectedText = "抄送：" + dataSet.Tables["Table"].Rows[i][3].ToString() + "\r\n";
+						textBox1.SelectedText = "密送：" + dataSet.Tables["Table"].Rows[i][4].ToString() + "\r\n";
+						textBox1.SelectedText = "HTML：" + dataSet.Tables["Table"].Rows[i][7].ToString() + "\r\n";
+						textBox1.SelectedText = "添加日期：" + dataSet.Tables["Table"].Rows[i][9].ToString() + "\r\n";
+						// This line has no trailing newline, so it ends the header block.
+						textBox1.SelectedText = "附件：" + dataSet.Tables["Table"].Rows[i][6].ToString();
+						textBox2.Text = dataSet.Tables["Table"].Rows[i][5].ToString();
+					}
+					oleDbDataAdapter.Dispose();
+					dataSet.Dispose();
 				}
-				oleDbDataAdapter.Fill(dataSet, "Table");
-				int count = dataSet.Tables["Table"].Rows.Count;
-				for (int i = 0; i < count; i++)
+				finally
 				{
-					// Assigning SelectedText inserts text at the caret. Because the box was just
-					// cleared, each assignment appends a line in the order shown.
-					textBox1.SelectedText = "主题：" + dataSet.Tables["Table"].Rows[i][1].ToString() + "\r\n";
-					textBox1.SelectedText = "发送：" + dataSet.Tables["Table"].Rows[i][2].ToString() + "\r\n";
-					textBox1.SelectedText = "抄送：" + dataSet.Tables["Table"].Rows[i][3].ToString() + "\r\n";
-					textBox1.SelectedText = "密送：" + dataSet.Tables["Table"].Rows[i][4].ToString() + "\r\n";
-					textBox1.SelectedText = "HTML：" + dataSet.Tables["Table"].Rows[i][7].ToString() + "\r\n";
-					textBox1.SelectedText = "添加日期：" + dataSet.Tables["Table"].Rows[i][9].ToString() + "\r\n";
-					// This line has no trailing newline, so it ends the header block.
-					textBox1.SelectedText = "附件：" + dataSet.Tables["Table"].Rows[i][6].ToString();
-					textBox2.Text = dataSet.Tables["Table"].Rows[i][5].ToString();
+					global.关闭MDB数据库连接(oleDbConnection);
 				}
-				oleDbDataAdapter.Dispose();
-				dataSet.Dispose();
-				global.关闭MDB数据库连接(oleDbConnection);
 			}
 		}
 
@@ -214,16 +232,22 @@ namespace 亿愿商务邮件批发
 				OleDbConnection oleDbConnection = global.连接MDB数据库("");
 				if (oleDbConnection != null)
 				{
-					OleDbCommand oleDbCommand = new OleDbCommand();
-					oleDbCommand.Connection = oleDbConnection;
-					oleDbCommand.CommandText = ((!(global.用户名 == "superuser@mail.example")) ? "delete * FROM [邮件表] where 用户名=?" : "delete * FROM [邮件表] ");
-					if (!(global.用户名 == "superuser@mail.example"))
+					try
 					{
-						oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+						OleDbCommand oleDbCommand = new OleDbCommand();
+						oleDbCommand.Connection = oleDbConnection;
+						oleDbCommand.CommandText = ((!(global.用户名 == "superuser@mail.example")) ? "delete * FROM [邮件表] where 用户名=?" : "delete * FROM [邮件表] ");
+						if (!(global.用户名 == "superuser@mail.example"))
+						{
+							oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+						}
+						oleDbCommand.ExecuteNonQuery();
+						oleDbCommand.Dispose();
 					}
-					oleDbCommand.ExecuteNonQuery();
-					oleDbCommand.Dispose();
-					global.关闭MDB数据库连接(oleDbConnection);
+					finally
+					{
+						global.关闭MDB数据库连接(oleDbConnection);
+					}
 					读取邮件记录();
 				}
 			}

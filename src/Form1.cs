@@ -65,21 +65,27 @@ namespace 亿愿商务邮件批发
 			OleDbConnection oleDbConnection = global.连接MDB数据库("");
 			if (oleDbConnection != null)
 			{
-				OleDbCommand oleDbCommand = new OleDbCommand();
-				oleDbCommand.Connection = oleDbConnection;
-				oleDbCommand.CommandText = "insert into [邮件表] (主题, 发送, 抄送, 密送, 内容, 附件, HTML, 用户名, 添加日期) values (?, ?, ?, ?, ?, ?, ?, ?, ?)";
-				oleDbCommand.Parameters.AddWithValue("?", textBox2.Text);
-				oleDbCommand.Parameters.AddWithValue("?", textBox3.Text);
-				oleDbCommand.Parameters.AddWithValue("?", textBox4.Text);
-				oleDbCommand.Parameters.AddWithValue("?", textBox5.Text);
-				oleDbCommand.Parameters.AddWithValue("?", textBox7.Text);
-				oleDbCommand.Parameters.AddWithValue("?", textBox6.Text);
-				oleDbCommand.Parameters.AddWithValue("?", checkBox1.Checked);
-				oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
-				oleDbCommand.Parameters.AddWithValue("?", DateTime.Now);
-				oleDbCommand.ExecuteNonQuery();
-				oleDbCommand.Dispose();
-				global.关闭MDB数据库连接(oleDbConnection);
+				try
+				{
+					OleDbCommand oleDbCommand = new OleDbCommand();
+					oleDbCommand.Connection = oleDbConnection;
+					oleDbCommand.CommandText = "insert into [邮件表] (主题, 发送, 抄送, 密送, 内容, 附件, HTML, 用户名, 添加日期) values (?, ?, ?, ?, ?, ?, ?, ?, ?)";
+					oleDbCommand.Parameters.AddWithValue("?", textBox2.Text);
+					oleDbCommand.Parameters.AddWithValue("?", textBox3.Text);
+					oleDbCommand.Parameters.AddWithValue("?", textBox4.Text);
+					oleDbCommand.Parameters.AddWithValue("?", textBox5.Text);
+					oleDbCommand.Parameters.AddWithValue("?", textBox7.Text);
+					oleDbCommand.Parameters.AddWithValue("?", textBox6.Text);
+					oleDbCommand.Parameters.AddWithValue("?", checkBox1.Checked);
+					oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
+					oleDbCommand.Parameters.AddWithValue("?", DateTime.Now);
+					oleDbCommand.ExecuteNonQuery();
+					oleDbCommand.Dispose();
+				}
+				finally
+				{
+					global.关闭MDB数据库连接(oleDbConnection);
+				}
 			}
 		}
 

@@ -54,7 +54,7 @@ namespace 亿愿商务邮件批发.Properties
 			}
 		}
 
-		internal static global::System.Drawing.Bitmap CutImage
+		internal static global::System.Drawing.Bitmap CenterJustifyImage
 		{
 			get
 			{

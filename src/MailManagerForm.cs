@@ -20,7 +20,7 @@ namespace 亿愿商务邮件批发
 		/// <summary>
 		/// The form that receives imported text; set once in the constructor and used only by 导入数据.
 		/// </summary>
-		private Form1 ff;
+		private Form1 sendForm;
 
 		private ListView listView1;
 
@@ -47,7 +47,7 @@ namespace 亿愿商务邮件批发
 		public MailManagerForm(Form1 f)
 		{
 			InitializeComponent();
-			ff = f;
+			sendForm = f;
 		}
 
 		/// <summary>
@@ -212,12 +212,12 @@ namespace 亿愿商务邮件批发
 		}
 
 		/// <summary>
-		/// Passes both boxes' text, labels included, to ff. The window closes only if that call
+		/// Passes both boxes' text, labels included, to sendForm. The window closes only if that call
 		/// returns true, so a failed import keeps it open.
 		/// </summary>
 		public void 导入数据()
 		{
-			if (ff.导入邮件数据到界面(textBox1.Text, textBox2.Text))
+			if (sendForm.导入邮件数据到界面(textBox1.Text, textBox2.Text))
 			{
 				Close();
 			}

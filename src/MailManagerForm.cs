@@ -65,12 +65,11 @@ namespace 亿愿商务邮件批发
 				try
 				{
 					DataSet dataSet = new DataSet();
-					string text = null;
-					text = ((!(global.用户名 == "superuser@mail.example")) ? "SELECT * FROM [邮件表] where 用户名=? " : "SELECT * FROM [邮件表] ");
+					string text = global.用户名 != "superuser@mail.example" ? "SELECT * FROM [邮件表] where 用户名=? " : "SELECT * FROM [邮件表] ";
 					OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
 					// Only the non-superuser query has the ? placeholder, so the parameter is bound
 					// only then. A null user name is bound as an empty string.
-					if (!(global.用户名 == "superuser@mail.example"))
+					if (global.用户名 != "superuser@mail.example")
 					{
 						oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
 					}
@@ -168,10 +167,9 @@ namespace 亿愿商务邮件批发
 				try
 				{
 					DataSet dataSet = new DataSet();
-					string text = null;
-					text = ((!(global.用户名 == "superuser@mail.example")) ? ("SELECT * FROM [邮件表] where id=" + id + " and 用户名=?") : ("SELECT * FROM [邮件表] where id=" + id));
+					string text = global.用户名 != "superuser@mail.example" ? "SELECT * FROM [邮件表] where id=" + id + " and 用户名=?" : "SELECT * FROM [邮件表] where id=" + id;
 					OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(text, oleDbConnection);
-					if (!(global.用户名 == "superuser@mail.example"))
+					if (global.用户名 != "superuser@mail.example")
 					{
 						oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
 					}
@@ -236,8 +234,8 @@ namespace 亿愿商务邮件批发
 					{
 						OleDbCommand oleDbCommand = new OleDbCommand();
 						oleDbCommand.Connection = oleDbConnection;
-						oleDbCommand.CommandText = ((!(global.用户名 == "superuser@mail.example")) ? "delete * FROM [邮件表] where 用户名=?" : "delete * FROM [邮件表] ");
-						if (!(global.用户名 == "superuser@mail.example"))
+						oleDbCommand.CommandText = global.用户名 != "superuser@mail.example" ? "delete * FROM [邮件表] where 用户名=?" : "delete * FROM [邮件表] ";
+						if (global.用户名 != "superuser@mail.example")
 						{
 							oleDbCommand.Parameters.AddWithValue("?", global.用户名 ?? "");
 						}
